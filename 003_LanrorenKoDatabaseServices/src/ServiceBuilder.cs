@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Lanroren_Ko.Database.Data;
 
@@ -10,8 +11,10 @@ public static class ServiceBuilder
     {
         // The generic call binds to Entity Framework Core's overload, not this method; scoped
         // lifetimes give each request scope its own context.
-        collection.AddDbContext<AppDBContext>(options => 
-            options.UseMySQL("Server=db4free.net;Port=3306;Database=grwisedb;Uid=appuser;Pwd=<PASSWORD>;"), 
+        // The connection string is the setting ConnectionStrings:AppDB (appsettings.json, or the
+        // environment variable ConnectionStrings__AppDB).
+        collection.AddDbContext<AppDBContext>((provider, options) => 
+            options.UseMySQL(provider.GetRequiredService<IConfiguration>().GetConnectionString("AppDB")), 
             contextLifetime: ServiceLifetime.Scoped, optionsLifetime: ServiceLifetime.Scoped);
     }
 }

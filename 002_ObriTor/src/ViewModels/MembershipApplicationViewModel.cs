@@ -5,6 +5,7 @@ using System;
 using System.Collections.ObjectModel;
 using Microsoft.AspNetCore.Components;
 using ObriTor.Services.App;
+using ObriTor.Services.Repositories;
 
 namespace ObriTor.ViewModels
 {
@@ -14,11 +15,13 @@ namespace ObriTor.ViewModels
         [Notify] private int _step;
         private readonly NavigationManager _navigationManager;
         private readonly SessionManager _sessionManager;
+        private readonly MembersRepository _membersRepository;
 
-        public MembershipApplicationViewModel(NavigationManager navigationManager, SessionManager sessionManager)
+        public MembershipApplicationViewModel(NavigationManager navigationManager, SessionManager sessionManager, MembersRepository membersRepository)
         {
             _navigationManager = navigationManager;
             _sessionManager = sessionManager;
+            _membersRepository = membersRepository;
             Member = new Member
             {
                 BirthDate = DateTime.Today,
@@ -37,6 +40,10 @@ namespace ObriTor.ViewModels
         {
             if (Step < 6)
             {
+                if (Step == 5)
+                {
+                    _membersRepository.Add(Member);
+                }
                 Step++;
             }
             else
@@ -53,6 +60,8 @@ namespace ObriTor.ViewModels
         }
         public void OpenPayments(string agent)
         {
+            Member.AgentName = agent;
+            Step = 5;
         }
 
         public Member Member

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components;
 using Lanroren_Ko.Database.Data;
 using ObriTor.Models;
 using ObriTor.Services.Repositories;
-using ObriTor.Views.Pages;
 using System.Threading.Tasks;
 using ObriTor.Models.Enums;
 
@@ -81,6 +80,7 @@ namespace ObriTor.ViewModels
                 };
 
                 _context.Accounts.Add(account);
+                await _context.SaveChangesAsync();
 
                 CloseAlerts();
                 ClearFields();

@@ -86,7 +86,7 @@ public class LandingPage : ComponentBase
 
         builder.OpenComponent<MudButton>(8);
         builder.AddAttribute(9, "style", " width: 180px; font-weight: bold; background-color: #ffffff");
-        builder.AddAttribute(10, "DisableElevation", true);
+        builder.AddAttribute(10, "DropShadow", false);
         builder.AddAttribute(11, "Variant", Variant.Filled);
         builder.AddAttribute(12, "EndIcon", NextIconPath);
         builder.AddAttribute(13, "Class", "pa-2 rounded-md mt-9");
@@ -186,7 +186,7 @@ public class LandingPage : ComponentBase
                     content.CloseComponent();
                     content.CloseElement();
 
-                    content.OpenComponent<MudList>(10);
+                    content.OpenComponent<MudList<string>>(10);
                     content.AddAttribute(11, "Class", "mx-auto mt-4");
                     content.AddAttribute(12, "Style", "width:300px;");
                     content.AddAttribute(13, "ChildContent", (RenderFragment)(list =>
@@ -196,7 +196,7 @@ public class LandingPage : ComponentBase
                         // would be needed if the list ever reorders.
                         foreach (var feature in PackageFeatures)
                         {
-                            list.OpenComponent<MudListItem>(0);
+                            list.OpenComponent<MudListItem<string>>(0);
                             list.AddAttribute(1, "Icon", FeatureIconPath);
                             // The foreach variable is fresh on each iteration, so every item's
                             // fragment keeps its own feature text rather than the last one.

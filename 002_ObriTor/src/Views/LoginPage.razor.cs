@@ -124,7 +124,7 @@ public class Login : ComponentBase
                     __builder4.OpenComponent<MudButton>(49);
                     __builder4.AddAttribute(50, "Style", "height: 46px;");
                     __builder4.AddAttribute(51, "Class", "mt-3");
-                    __builder4.AddAttribute(52, "DisableElevation", true);
+                    __builder4.AddAttribute(52, "DropShadow", false);
                     __builder4.AddAttribute(53, "Variant", Variant.Filled);
                     __builder4.AddAttribute(54, "Color", Color.Primary);
                     // The click and the Enter key in the password field both lead to vm.Login, so
@@ -144,7 +144,7 @@ public class Login : ComponentBase
                     __builder4.OpenComponent<MudButton>(61);
                     __builder4.AddAttribute(62, "Style", "height: 46px;");
                     __builder4.AddAttribute(63, "Class", "mt-3");
-                    __builder4.AddAttribute(64, "DisableElevation", true);
+                    __builder4.AddAttribute(64, "DropShadow", false);
                     __builder4.AddAttribute(65, "Variant", Variant.Text);
                     __builder4.AddAttribute(66, "FullWidth", true);
                     // Href makes this button a plain link to the sign-up route. It has no handler

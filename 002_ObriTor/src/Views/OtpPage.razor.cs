@@ -125,7 +125,7 @@ public class OtpPage : ComponentBase
                     __builder4.AddAttribute(54, "Disabled", vm.Processing);
                     __builder4.AddAttribute(55, "Style", "height: 46px;");
                     __builder4.AddAttribute(56, "Class", "mt-3");
-                    __builder4.AddAttribute(57, "DisableElevation", true);
+                    __builder4.AddAttribute(57, "DropShadow", false);
                     __builder4.AddAttribute(58, "Variant", Variant.Filled);
                     __builder4.AddAttribute(59, "Color", Color.Primary);
                     __builder4.AddAttribute(60, "OnClick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, vm.Register));
@@ -172,7 +172,7 @@ public class OtpPage : ComponentBase
                     __builder4.OpenComponent<MudButton>(77);
                     __builder4.AddAttribute(78, "Style", "height: 46px;");
                     __builder4.AddAttribute(79, "Class", "mt-3");
-                    __builder4.AddAttribute(80, "DisableElevation", true);
+                    __builder4.AddAttribute(80, "DropShadow", false);
                     __builder4.AddAttribute(81, "Variant", Variant.Text);
                     __builder4.AddAttribute(82, "FullWidth", true);
                     // Resend is a link, not a handler. It calls nothing on the view model.

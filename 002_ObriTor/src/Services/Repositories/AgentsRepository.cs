@@ -23,7 +23,7 @@ public class AgentsRepository : IRepository<Agent>
             },
             new()
             {
-                Name = "Dana Reyes",
+                Name = "Sam Reyes",
                 Position = "Cpa",
                 Area = "Sto. Domingo",
                 YearsEmployed = 11,

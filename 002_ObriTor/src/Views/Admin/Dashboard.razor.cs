@@ -100,8 +100,8 @@ public class Dashboard : ComponentBase
         {
             item.OpenComponent<MudButton>(0);
             item.AddAttribute(1, "Variant", Variant.Filled);
-            item.AddAttribute(2, "DisableRipple", true);
-            item.AddAttribute(3, "DisableElevation", true);
+            item.AddAttribute(2, "Ripple", false);
+            item.AddAttribute(3, "DropShadow", false);
             item.AddAttribute(4, "Color", Color.Primary);
             item.AddAttribute(5, "FullWidth", true);
             item.AddAttribute(6, "Class", "rounded-lg pt-3 pb-3");

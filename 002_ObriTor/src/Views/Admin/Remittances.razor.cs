@@ -14,7 +14,6 @@ namespace ObriTor.Views.Admin
     using ObriTor.Services;
     using ObriTor.ViewModels;
     using MudBlazor;
-    using MvvmBlazor.Components;
     using MvvmBlazor.ViewModel;
     /// <summary>
     /// This route puts the page at /admin/remittances. The path must stay unique among routable

@@ -141,7 +141,7 @@ public class Dashboard: ComponentBase
         builder.AddAttribute(29, "ChildContent", (RenderFragment)(stack =>
         {
             stack.OpenComponent<MudAvatar>(30);
-            stack.AddAttribute(31, "Image", "images/avatar.jpg");
+            stack.AddAttribute(31, "ChildContent", (RenderFragment)(avatar => { avatar.OpenComponent<MudImage>(0); avatar.AddAttribute(1, "Src", "images/avatar.jpg"); avatar.CloseComponent(); }));
             stack.AddAttribute(32, "Style", "width: 120px; height: 120px;");
             stack.CloseComponent();
 
@@ -159,7 +159,7 @@ public class Dashboard: ComponentBase
                 details.AddAttribute(44, "ChildContent", (RenderFragment)(text => text.AddContent(45, "member@mail.example")));
                 details.CloseComponent();
 
-                details.OpenComponent<MudChip>(47);
+                details.OpenComponent<MudChip<string>>(47);
                 // MudChip takes this constant as raw SVG inner markup in its Icon parameter. The
                 // 24-unit rect sets the view box size the path expects.
                 details.AddAttribute(48, "Icon", ReferralIcon);
@@ -335,7 +335,7 @@ public class Dashboard: ComponentBase
                         trap.OpenComponent<MudButton>(160);
                         trap.AddAttribute(161, "Style", "height: 46px;");
                         trap.AddAttribute(162, "Class", "mt-3");
-                        trap.AddAttribute(163, "DisableElevation", true);
+                        trap.AddAttribute(163, "DropShadow", false);
                         trap.AddAttribute(164, "Variant", Variant.Filled);
                         trap.AddAttribute(165, "Color", Color.Primary);
                         trap.AddAttribute(166, "FullWidth", true);

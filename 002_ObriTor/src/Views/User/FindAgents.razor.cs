@@ -156,7 +156,7 @@ public class FindAgents : ComponentBase
             button.AddAttribute(9, "ChildContent", (RenderFragment)(row =>
             {
                 row.OpenComponent<MudAvatar>(10);
-                row.AddAttribute(11, "Image", "images/mony.jpg");
+                row.AddAttribute(11, "ChildContent", (RenderFragment)(avatar => { avatar.OpenComponent<MudImage>(0); avatar.AddAttribute(1, "Src", "images/mony.jpg"); avatar.CloseComponent(); }));
                 row.AddAttribute(12, "Style", "width: 60px; height: 60px;");
                 row.CloseComponent();
 
@@ -176,7 +176,7 @@ public class FindAgents : ComponentBase
                     info.AddAttribute(21, "ChildContent", (RenderFragment)(name => name.AddContent(22, agent.Name)));
                     info.CloseComponent();
 
-                    info.OpenComponent<MudChip>(23);
+                    info.OpenComponent<MudChip<string>>(23);
                     info.AddAttribute(24, "Color", Color.Primary);
                     info.AddAttribute(25, "Style", "padding: 0 8px 0 8px; margin: 0; height: 19px");
                     info.AddAttribute(26, "ChildContent", (RenderFragment)(chip =>
@@ -207,7 +207,7 @@ public class FindAgents : ComponentBase
                     accepts.OpenComponent<MudAvatar>(41);
                     accepts.AddAttribute(42, "Size", Size.Small);
                     accepts.AddAttribute(43, "Class", "justify-center");
-                    accepts.AddAttribute(44, "Image", AcceptedPaymentImage);
+                    accepts.AddAttribute(44, "ChildContent", (RenderFragment)(avatar => { avatar.OpenComponent<MudImage>(0); avatar.AddAttribute(1, "Src", AcceptedPaymentImage); avatar.CloseComponent(); }));
                     accepts.CloseComponent();
                 }));
                 row.CloseComponent();

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -9,9 +11,19 @@ using ObriTor.Views.Layouts.Forms;
 namespace ObriTor.Views.User;
 
 [Route("/user/membershipapplication")]
-public class MembershipApplication : ComponentBase
+public class MembershipApplication : ComponentBase, IDisposable
 {
     [Inject] public MembershipApplicationViewModel vm { get; set; }
+
+    /// <summary>
+    /// A form can move the steps too (choosing an agent opens Payment), so the page renders again
+    /// whenever the view model changes.
+    /// </summary>
+    protected override void OnInitialized() => vm.PropertyChanged += OnViewModelChanged;
+
+    private void OnViewModelChanged(object sender, PropertyChangedEventArgs e) => InvokeAsync(StateHasChanged);
+
+    public void Dispose() => vm.PropertyChanged -= OnViewModelChanged;
 
     private const string BackIcon = "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M20 11H7.83l5.59-5.59L12 4l-8 8 8 8 1.41-1.41L7.83 13H20v-2z\"/>";
     private const string NextIcon = "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M12 4l-1.41 1.41L16.17 11H4v2h12.17l-5.58 5.59L12 20l8-8z\"/>";
@@ -175,7 +187,7 @@ public class MembershipApplication : ComponentBase
                     item.OpenComponent<MudButton>(0);
                     item.AddAttribute(1, "Style", "height: 46px;");
                     item.AddAttribute(2, "Class", "mt-3");
-                    item.AddAttribute(3, "DisableElevation", true);
+                    item.AddAttribute(3, "DropShadow", false);
                     item.AddAttribute(4, "Variant", Variant.Text);
                     item.AddAttribute(5, "StartIcon", BackIcon);
                     item.AddAttribute(6, "FullWidth", true);
@@ -203,7 +215,7 @@ public class MembershipApplication : ComponentBase
                 item.OpenComponent<MudButton>(0);
                 item.AddAttribute(1, "Style", "height: 46px;");
                 item.AddAttribute(2, "Class", "mt-3");
-                item.AddAttribute(3, "DisableElevation", true);
+                item.AddAttribute(3, "DropShadow", false);
                 item.AddAttribute(4, "Variant", Variant.Filled);
                 item.AddAttribute(5, "Color", Color.Primary);
                 item.AddAttribute(6, "EndIcon", NextIcon);

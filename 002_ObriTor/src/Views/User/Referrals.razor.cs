@@ -120,7 +120,7 @@ public class Referrals : ComponentBase
                 paper.AddAttribute(10, "ChildContent", (RenderFragment)(stack =>
                 {
                     stack.OpenComponent<MudAvatar>(11);
-                    stack.AddAttribute(12, "Image", "images/profile.jpg");
+                    stack.AddAttribute(12, "ChildContent", (RenderFragment)(avatar => { avatar.OpenComponent<MudImage>(0); avatar.AddAttribute(1, "Src", "images/profile.jpg"); avatar.CloseComponent(); }));
                     stack.AddAttribute(13, "Style", "width: 80px; height: 80px;");
                     stack.CloseComponent();
 

@@ -115,8 +115,8 @@ public class Remittances : ComponentBase
             item.AddAttribute(6, "Variant", Variant.Filled);
             // The card uses a button only for its filled, rounded styling; ripple and shadow are
             // turned off and no click handler is attached, so it does nothing when clicked.
-            item.AddAttribute(7, "DisableRipple", true);
-            item.AddAttribute(8, "DisableElevation", true);
+            item.AddAttribute(7, "Ripple", false);
+            item.AddAttribute(8, "DropShadow", false);
             item.AddAttribute(9, "Color", Color.Primary);
             item.AddAttribute(10, "FullWidth", true);
             item.AddAttribute(11, "Class", "rounded-lg pt-3 pb-3");
@@ -218,7 +218,7 @@ public class Remittances : ComponentBase
                         row.OpenComponent<MudButton>(27);
                         row.AddAttribute(28, "Variant", Variant.Filled);
                         row.AddAttribute(29, "Color", Color.Primary);
-                        row.AddAttribute(30, "DisableElevation", true);
+                        row.AddAttribute(30, "DropShadow", false);
                         // Pay Now navigates by Href instead of a click handler, so it works as a
                         // plain link.
                         row.AddAttribute(31, "Href", "/user/remittances/find-agents");

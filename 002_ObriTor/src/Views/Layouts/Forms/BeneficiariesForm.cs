@@ -3,10 +3,8 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Microsoft.AspNetCore.Components.WebAssembly.Http;
 using Microsoft.JSInterop;
 using MudBlazor;
-using MvvmBlazor.Components;
 using ObriTor.Views.User;
 #pragma warning disable BL0005 
 // ReSharper disable AttributeIsNotOnAccessorError

@@ -94,8 +94,8 @@ namespace ObriTor.Views.Layouts.Forms
                     {
                         method.OpenComponent<MudButton>(22);
                         method.AddAttribute(23, "Variant", Variant.Filled);
-                        method.AddAttribute(24, "DisableRipple", true);
-                        method.AddAttribute(25, "DisableElevation", true);
+                        method.AddAttribute(24, "Ripple", false);
+                        method.AddAttribute(25, "DropShadow", false);
                         method.AddAttribute(26, "Color", Color.Primary);
                         method.AddAttribute(27, "FullWidth", true);
                         method.AddAttribute(28, "Class", "rounded-lg pt-3 pb-3");
@@ -116,8 +116,8 @@ namespace ObriTor.Views.Layouts.Forms
                     {
                         add.OpenComponent<MudButton>(36);
                         add.AddAttribute(37, "Variant", Variant.Filled);
-                        add.AddAttribute(38, "DisableRipple", true);
-                        add.AddAttribute(39, "DisableElevation", true);
+                        add.AddAttribute(38, "Ripple", false);
+                        add.AddAttribute(39, "DropShadow", false);
                         add.AddAttribute(40, "Color", Color.Default);
                         add.AddAttribute(41, "FullWidth", true);
                         add.AddAttribute(42, "Class", "rounded-lg pt-3 pb-3 gray darken-1 gray-text text-accent-4");
@@ -324,10 +324,8 @@ namespace ObriTor.Views.Layouts.Forms
             // Opacity 0 hides the input but keeps it clickable, unlike display:none or
             // visibility:hidden.
             builder.AddAttribute(104, "InputStyle", "opacity:0");
-            // MudFileUpload passes a string context to the template, which this markup does not
-            // use. The lambda returns a RenderFragment per context value, as
-            // RenderFragment<string> requires.
-            builder.AddAttribute(105, "ButtonTemplate", (RenderFragment<string>)(context => dropZone =>
+            // MudFileUpload renders this drop zone as its activator.
+            builder.AddAttribute(105, "ActivatorContent", (RenderFragment)(dropZone =>
             {
                 dropZone.OpenComponent<MudPaper>(106);
                 dropZone.AddAttribute(107, "Height", "300px");

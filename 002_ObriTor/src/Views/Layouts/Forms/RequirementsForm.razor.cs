@@ -8,10 +8,8 @@ using MudBlazor;
 using MudBlazor.Utilities;
 using Newtonsoft.Json;
 using ObriTor.Views.User;
-using ObriTor.Views.Buildings;
 using Microsoft.AspNetCore.Components.Rendering;
 using Russkyc.Abstractions;
-using File = Lanroren_Ko.Database.Models.File;
 
 namespace ObriTor.Views.Layouts.Forms;
 
@@ -95,7 +93,7 @@ public class RequirementsForm : MembershipApplication
                                 // longer opens.
                                 __builder7.AddAttribute(37, "InputClass", "absolute mud-width-full mud-height-full overflow-hidden z-20");
                                 __builder7.AddAttribute(38, "InputStyle", "opacity:0");
-                                __builder7.AddAttribute(39, "ButtonTemplate", (RenderFragment<string>)(context => __builder8 =>
+                                __builder7.AddAttribute(39, "ActivatorContent", (RenderFragment)(__builder8 =>
                                 {
                                     __builder8.OpenComponent<MudPaper>(40);
                                     __builder8.AddAttribute(41, "Height", "300px");
@@ -153,7 +151,7 @@ public class RequirementsForm : MembershipApplication
                                 __builder7.AddAttribute(67, "Class", "flex-1");
                                 __builder7.AddAttribute(68, "InputClass", "absolute mud-width-full mud-height-full overflow-hidden z-20");
                                 __builder7.AddAttribute(69, "InputStyle", "opacity:0");
-                                __builder7.AddAttribute(70, "ButtonTemplate", (RenderFragment<string>)(context => __builder8 =>
+                                __builder7.AddAttribute(70, "ActivatorContent", (RenderFragment)(__builder8 =>
                                 {
                                     __builder8.OpenComponent<MudPaper>(71);
                                     __builder8.AddAttribute(72, "Height", "300px");
@@ -392,7 +390,7 @@ public class RequirementsForm : MembershipApplication
                                     __builder8.AddAttribute(193, "Class", "flex-1");
                                     __builder8.AddAttribute(194, "InputClass", "absolute mud-width-full mud-height-full overflow-hidden z-20");
                                     __builder8.AddAttribute(195, "InputStyle", "opacity:0");
-                                    __builder8.AddAttribute(196, "ButtonTemplate", (RenderFragment<string>)(context => __builder9 =>
+                                    __builder8.AddAttribute(196, "ActivatorContent", (RenderFragment)(__builder9 =>
                                     {
                                         __builder9.OpenComponent<MudPaper>(197);
                                         __builder9.AddAttribute(198, "Height", "150px");

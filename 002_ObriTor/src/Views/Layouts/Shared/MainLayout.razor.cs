@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using MudBlazor;
+using ObriTor.Services.App;
 
 namespace ObriTor.Views.Layouts.Shared;
 
@@ -9,7 +10,7 @@ public partial class MainLayout : LayoutComponentBase
 
     private MudTheme DefaultTheme = new MudTheme()
     {
-        Palette = new Palette
+        PaletteLight = new PaletteLight
         {
             Primary = "#3fada2",
             Secondary = "#ffffff",
@@ -29,6 +30,8 @@ public partial class MainLayout : LayoutComponentBase
     /// </summary>
     [Inject] private NavigationManager navigationManager { get; set; }
 
+    [Inject] private SessionManager sessionManager { get; set; }
+
     /// <summary>
     /// Starts true, so the persistent drawer is visible on first render of member pages.
     /// </summary>
@@ -38,6 +41,13 @@ public partial class MainLayout : LayoutComponentBase
     private void DrawerToggle()
     {
         _drawerOpen = !_drawerOpen;
+    }
+
+    // Ends the session before going home, so the member pages no longer open.
+    private void Logout()
+    {
+        sessionManager.EndSession();
+        navigationManager.NavigateTo("/home");
     }
 
     #endregion

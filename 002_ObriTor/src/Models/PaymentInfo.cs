@@ -1,0 +1,6 @@
+namespace ObriTor.Models
+{
+    public class PaymentInfo
+    {
+    }
+}
