@@ -80,7 +80,7 @@ namespace ObriTor.ViewModels
                 };
 
                 _context.Accounts.Add(account);
-                await _context.SaveChangesAsync();
+                _context.SaveChanges();
 
                 CloseAlerts();
                 ClearFields();
