@@ -1,0 +1,63 @@
+using Microsoft.Extensions.DependencyInjection;
+using ObriTor.Models.Enums;
+using ObriTor.Services.Repositories;
+
+namespace ObriTor.Tests;
+
+public class MembershipApplicationTests : AppTestContext
+{
+    [Fact]
+    public void ApplicationWalksFromPersonalInformationToThePendingDashboard()
+    {
+        SignInAs("inactive");
+        var app = Open("/user/dashboard");
+        Assert.Equal("/user/membershipapplication", app.Find("a.mud-button-root").GetAttribute("href"));
+
+        Navigation.NavigateTo("/user/membershipapplication");
+        Click(app, "Back");
+        ShowsStep(app, "Personal Information");
+        app.Find("input").Input("Juana");
+        Click(app, "Next");
+        ShowsStep(app, "Beneficiaries");
+        Click(app, "Next");
+        Click(app, "Next");
+        ShowsStep(app, "Find Agent");
+
+        Click(app, "Sam Reyes");
+        ShowsStep(app, "Payment");
+        Click(app, "Finish");
+        Assert.Contains("Membership application is under review.", app.Markup);
+
+        var member = Assert.Single(Services.GetRequiredService<MembersRepository>().GetCollection());
+        Assert.Equal("Juana", member.FirstName);
+        Assert.Equal("Sam Reyes", member.AgentName);
+
+        Click(app, "Go to Dashboard");
+        Assert.Equal("/user/dashboard", CurrentPath);
+        Assert.Equal(MembershipStatus.Pending, Session.SessionUser.Status);
+        app.WaitForAssertion(() => Assert.Contains("Pending Activation", app.Markup));
+    }
+
+    private static void ShowsStep(IRenderedComponent<Routes> app, string title) =>
+        app.WaitForAssertion(() => Assert.Contains(app.FindAll("h6"), heading => heading.TextContent == title));
+
+    [Theory]
+    [InlineData("user", "Recent Activity")]
+    [InlineData("inactive", "Apply for Membership")]
+    public void DashboardShowsTheViewOfTheSessionStatus(string username, string shown)
+    {
+        SignInAs(username);
+
+        var app = Open("/user/dashboard");
+
+        Assert.Contains(shown, app.Markup);
+    }
+
+    [Fact]
+    public void DashboardSendsAVisitorWithoutASessionHome()
+    {
+        Open("/user/dashboard");
+
+        Assert.Equal("/home", CurrentPath);
+    }
+}
