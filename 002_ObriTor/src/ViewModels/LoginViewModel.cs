@@ -40,8 +40,7 @@ namespace ObriTor.ViewModels
 
             // Accounts registered through /otp are stored rows; the password is compared here, in
             // memory, so that its case counts.
-            var account = _accountsRepository.GetCollection()
-                .FirstOrDefault(candidate => candidate.Username == Username && candidate.Password == Password)
+            var account = _accountsRepository.Get(candidate => candidate.Username == Username && candidate.Password == Password)
                 ?? _context.Accounts.Where(stored => stored.Username == Username).AsEnumerable()
                     .Where(stored => stored.Password == Password)
                     .Select(stored => new Account
