@@ -15,6 +15,9 @@ namespace ObriTor.Tests;
 /// </summary>
 public abstract class AppTestContext : BunitContext, IAsyncLifetime
 {
+    // xunit runs the test classes in parallel; the first to get here creates the tables, once a run.
+    private static readonly Lock DatabaseCreation = new();
+
     protected AppTestContext()
     {
         JSInterop.Mode = JSRuntimeMode.Loose;
@@ -23,7 +26,7 @@ public abstract class AppTestContext : BunitContext, IAsyncLifetime
             .AddEnvironmentVariables()
             .Build());
         Services.AddObriTorServices();
-        Services.GetRequiredService<AppDBContext>().Database.EnsureCreated();
+        lock (DatabaseCreation) Services.GetRequiredService<AppDBContext>().Database.EnsureCreated();
     }
 
     public Task InitializeAsync() => Task.CompletedTask;
