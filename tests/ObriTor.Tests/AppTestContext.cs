@@ -50,6 +50,10 @@ public abstract class AppTestContext : BunitContext, IAsyncLifetime
     protected void SignInAs(string username) =>
         Session.StartSession(Services.GetRequiredService<AccountsRepository>().Get(account => account.Username == username));
 
-    protected static void Click(IRenderedComponent<Routes> app, string buttonText) =>
+    /// <summary>Clicks the button once a render has shown it, as a user waits for the page.</summary>
+    protected static void Click(IRenderedComponent<Routes> app, string buttonText)
+    {
+        app.WaitForState(() => app.FindAll("button").Any(button => button.TextContent.Contains(buttonText)));
         app.FindAll("button").First(button => button.TextContent.Contains(buttonText)).Click();
+    }
 }

@@ -26,8 +26,8 @@ public class LayoutTests : AppTestContext
 
         Click(app, "Logout");
 
+        app.WaitForAssertion(() => Assert.Equal("/home", CurrentPath));
         Assert.Null(Session.SessionUser);
-        Assert.Equal("/home", CurrentPath);
         Navigation.NavigateTo("/user/dashboard");
         app.WaitForAssertion(() => Assert.Equal("/home", CurrentPath));
     }

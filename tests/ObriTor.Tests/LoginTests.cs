@@ -19,7 +19,7 @@ public class LoginTests : AppTestContext
     {
         var app = SignIn(username, username);
 
-        Assert.Equal(page, CurrentPath);
+        app.WaitForAssertion(() => Assert.Equal(page, CurrentPath));
         Assert.Equal(username, Session.SessionUser.Username);
         app.WaitForAssertion(() => Assert.Contains(shown, app.Markup));
     }
@@ -34,9 +34,9 @@ public class LoginTests : AppTestContext
 
         Assert.Equal("/login", CurrentPath);
         Assert.Null(Session.SessionUser);
-        Assert.Contains(error, app.Find(".mud-alert").TextContent);
+        app.WaitForAssertion(() => Assert.Contains(error, app.Find(".mud-alert").TextContent));
 
         app.Find(".mud-alert-close button").Click();
-        Assert.Empty(app.FindAll(".mud-alert"));
+        app.WaitForAssertion(() => Assert.Empty(app.FindAll(".mud-alert")));
     }
 }

@@ -20,20 +20,21 @@ public class MembershipApplicationTests : AppTestContext
         Click(app, "Next");
         ShowsStep(app, "Beneficiaries");
         Click(app, "Next");
+        ShowsStep(app, "Requirements");
         Click(app, "Next");
         ShowsStep(app, "Find Agent");
 
         Click(app, "Sam Reyes");
         ShowsStep(app, "Payment");
         Click(app, "Finish");
-        Assert.Contains("Membership application is under review.", app.Markup);
+        app.WaitForAssertion(() => Assert.Contains("Membership application is under review.", app.Markup));
 
         var member = Assert.Single(Services.GetRequiredService<MembersRepository>().GetCollection());
         Assert.Equal("Juana", member.FirstName);
         Assert.Equal("Sam Reyes", member.AgentName);
 
         Click(app, "Go to Dashboard");
-        Assert.Equal("/user/dashboard", CurrentPath);
+        app.WaitForAssertion(() => Assert.Equal("/user/dashboard", CurrentPath));
         Assert.Equal(MembershipStatus.Pending, Session.SessionUser.Status);
         app.WaitForAssertion(() => Assert.Contains("Pending Activation", app.Markup));
     }

@@ -25,13 +25,14 @@ public class RegistrationTests : AppTestContext
     {
         var username = "member" + Guid.NewGuid().ToString("N")[..8];
         var app = FillRegistration("new@mail.example", username, "Secret1", "Secret1");
-        Assert.Equal("/otp", CurrentPath);
+        app.WaitForAssertion(() => Assert.Equal("/otp", CurrentPath));
 
         // The pin field is masked in the browser; the page binds it to the shared view model.
         Registration.Otp = "12345678";
         Click(app, "Submit");
         app.WaitForAssertion(() => Assert.Contains("Registration Successful!", app.Markup));
         app.WaitForAssertion(() => Assert.Equal("/login", CurrentPath), TimeSpan.FromSeconds(5));
+        app.WaitForElement("input[type=password]");
 
         var stored = Services.GetRequiredService<AppDBContext>().Accounts.Single(account => account.Username == username);
         Assert.Equal("Secret1", stored.Password);
@@ -39,7 +40,7 @@ public class RegistrationTests : AppTestContext
         app.Find("input[type=text]").Input(username);
         app.Find("input[type=password]").Input("Secret1");
         Click(app, "Login");
-        Assert.Equal("/user/dashboard", CurrentPath);
+        app.WaitForAssertion(() => Assert.Equal("/user/dashboard", CurrentPath));
         Assert.Equal(Models.Enums.MembershipStatus.Active, Session.SessionUser.Status);
     }
 
@@ -52,7 +53,7 @@ public class RegistrationTests : AppTestContext
         var app = FillRegistration(email, username, password, repeat);
 
         Assert.Equal("/user/registration", CurrentPath);
-        Assert.Contains(error, app.Find(".mud-alert").TextContent);
+        app.WaitForAssertion(() => Assert.Contains(error, app.Find(".mud-alert").TextContent));
     }
 
     [Fact]
@@ -63,6 +64,6 @@ public class RegistrationTests : AppTestContext
         Click(app, "Submit");
 
         Assert.Equal("/otp", CurrentPath);
-        Assert.Contains("OTP cannot be blank", app.Find(".mud-alert").TextContent);
+        app.WaitForAssertion(() => Assert.Contains("OTP cannot be blank", app.Find(".mud-alert").TextContent));
     }
 }
