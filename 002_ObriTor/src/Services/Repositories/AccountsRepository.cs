@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Configuration;
 using ObriTor.Models;
 using Russkyc.Abstractions.Interfaces;
 using System.Linq.Expressions;
@@ -8,7 +9,7 @@ public class AccountsRepository : IRepository<Account>
 {
     private List<Account> _accounts;
 
-    public AccountsRepository()
+    public AccountsRepository(IConfiguration configuration)
     {
         _accounts = new List<Account>()
         {
@@ -29,7 +30,7 @@ public class AccountsRepository : IRepository<Account>
             new()
             {
                 Username = "admin",
-                Password = "admin",
+                Password = configuration["Accounts:AdminPassword"],
                 Status = Models.Enums.MembershipStatus.Active,
                 Type = Models.Enums.AccountType.Admin
             },
