@@ -35,7 +35,7 @@ public class RegistrationTests : AppTestContext
         app.WaitForElement("input[type=password]");
 
         var stored = Services.GetRequiredService<AppDBContext>().Accounts.Single(account => account.Username == username);
-        Assert.Equal("Secret1", stored.Password);
+        Assert.DoesNotContain("Secret1", stored.Password);
 
         app.Find("input[type=text]").Input(username);
         app.Find("input[type=password]").Input("Secret1");
@@ -54,6 +54,20 @@ public class RegistrationTests : AppTestContext
 
         Assert.Equal("/user/registration", CurrentPath);
         app.WaitForAssertion(() => Assert.Contains(error, app.Find(".mud-alert").TextContent));
+    }
+
+    [Fact]
+    public void UsernameOfAStoredAccountIsTaken()
+    {
+        var username = "stored" + Guid.NewGuid().ToString("N")[..8];
+        var context = Services.GetRequiredService<AppDBContext>();
+        context.Accounts.Add(new Lanroren_Ko.Core.Entities.Account { Username = username, Password = "-" });
+        context.SaveChanges();
+
+        var app = FillRegistration("a@mail.example", username, "Secret1", "Secret1");
+
+        Assert.Equal("/user/registration", CurrentPath);
+        app.WaitForAssertion(() => Assert.Contains("Username is already taken", app.Find(".mud-alert").TextContent));
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using MvvmBlazor.ViewModel;
 using System.Linq;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Identity;
 using Lanroren_Ko.Database.Data;
 using ObriTor.Models;
 using ObriTor.Models.Enums;
@@ -38,11 +39,11 @@ namespace ObriTor.ViewModels
                 return;
             }
 
-            // Accounts registered through /otp are stored rows; the password is compared here, in
-            // memory, so that its case counts.
+            // Accounts registered through /otp are stored rows with a hashed password, checked here
+            // against the typed one.
             var account = _accountsRepository.Get(candidate => candidate.Username == Username && candidate.Password == Password)
                 ?? _context.Accounts.Where(stored => stored.Username == Username).AsEnumerable()
-                    .Where(stored => stored.Password == Password)
+                    .Where(stored => PasswordMatches(stored, Password))
                     .Select(stored => new Account
                     {
                         Username = stored.Username,
@@ -61,6 +62,23 @@ namespace ObriTor.ViewModels
             CloseAlerts();
             _sessionManager.StartSession(account);
             _navigationManager.NavigateTo(account.Type == AccountType.Admin ? "/admin/dashboard" : "/user/dashboard");
+        }
+
+        /// <summary>
+        /// Rows saved before registration hashed the password hold it as it was typed, which is no
+        /// hash; those are compared as they are, so their accounts still sign in.
+        /// </summary>
+        private static bool PasswordMatches(Lanroren_Ko.Core.Entities.Account stored, string password)
+        {
+            try
+            {
+                return new PasswordHasher<Lanroren_Ko.Core.Entities.Account>()
+                    .VerifyHashedPassword(stored, stored.Password, password) != PasswordVerificationResult.Failed;
+            }
+            catch (FormatException)
+            {
+                return stored.Password == password;
+            }
         }
 
         public void CloseAlerts()

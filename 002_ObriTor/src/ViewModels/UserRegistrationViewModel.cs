@@ -2,6 +2,7 @@ using MvvmBlazor.ViewModel;
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Identity;
 using Lanroren_Ko.Database.Data;
 using ObriTor.Models;
 using ObriTor.Services.Repositories;
@@ -50,7 +51,8 @@ namespace ObriTor.ViewModels
                 RepeatPassword = string.Empty;
                 ErrorMessage = "Passwords do not match";
             }
-            else if (_accountsRepository.GetCollection().FirstOrDefault(account => account.Username == Username) != null)
+            else if (_accountsRepository.GetCollection().FirstOrDefault(account => account.Username == Username) != null
+                     || _context.Accounts.Any(account => account.Username == Username))
             {
                 HasError = true;
                 ErrorMessage = "Username is already taken";
@@ -74,7 +76,7 @@ namespace ObriTor.ViewModels
                 var account = new Lanroren_Ko.Core.Entities.Account()
                 {
                     Username = Username,
-                    Password = Password,
+                    Password = new PasswordHasher<Lanroren_Ko.Core.Entities.Account>().HashPassword(null, Password),
                     Status = Lanroren_Ko.Core.Enums.AccountStatus.Active,
                     Type = Lanroren_Ko.Core.Enums.AccountType.Member
                 };
