@@ -41,18 +41,22 @@ public class LayoutTests : AppTestContext
     }
 
     [Theory]
-    [InlineData(typeof(InputDialog))]
-    [InlineData(typeof(OneTimePinDialog))]
-    public async Task DialogOpensThroughTheDialogServiceAndCancelCloses(Type dialog)
+    [InlineData(typeof(InputDialog), "Cancel")]
+    [InlineData(typeof(InputDialog), "Delete")]
+    [InlineData(typeof(OneTimePinDialog), "Cancel")]
+    [InlineData(typeof(OneTimePinDialog), "Delete")]
+    public async Task DialogOpensThroughTheDialogServiceAndCancelOrDeleteCloses(Type dialog, string button)
     {
         var app = Open("/home");
         var dialogs = Services.GetRequiredService<IDialogService>();
 
         var reference = await app.InvokeAsync(() => dialogs.ShowAsync(dialog, "Server", new DialogOptions()));
         app.WaitForAssertion(() => Assert.Contains("Delete server?", app.Markup));
-        Click(app, "Cancel");
+        Click(app, button);
 
-        Assert.True((await reference.Result).Canceled);
+        var result = await reference.Result;
+        Assert.Equal(button == "Cancel", result.Canceled);
+        Assert.Equal(button == "Cancel" ? null : 0, result.Data);
         app.WaitForAssertion(() => Assert.Empty(app.FindAll(".mud-dialog")));
     }
 }

@@ -7,7 +7,7 @@ namespace ObriTor.Views.Layouts.Dialogs;
 
 /// <summary>
 /// Confirmation dialog that shows a server's identifier, name, location and address as read-only
-/// fields, with only a cancel action.
+/// fields, with a cancel and a delete action.
 /// </summary>
 public class InputDialog : ComponentBase
 {
@@ -65,6 +65,14 @@ public class InputDialog : ComponentBase
             actions.AddAttribute(32, "ChildContent", (RenderFragment)(text =>
             {
                 text.AddContent(33, "Cancel");
+            }));
+            actions.CloseComponent();
+            actions.OpenComponent<MudButton>(34);
+            actions.AddAttribute(35, "Color", Color.Error);
+            actions.AddAttribute(36, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, DeleteServer));
+            actions.AddAttribute(37, "ChildContent", (RenderFragment)(text =>
+            {
+                text.AddContent(38, "Delete");
             }));
             actions.CloseComponent();
         }));

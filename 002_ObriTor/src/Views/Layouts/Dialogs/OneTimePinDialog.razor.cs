@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 namespace ObriTor.Views.Layouts.Dialogs;
 
 /// <summary>
-/// Same confirmation dialog as InputDialog: read-only server fields and a cancel action.
+/// Same confirmation dialog as InputDialog: read-only server fields, a cancel and a delete action.
 /// </summary>
 public class OneTimePinDialog : ComponentBase
 {
@@ -67,6 +67,14 @@ public class OneTimePinDialog : ComponentBase
             actions.AddAttribute(32, "ChildContent", (RenderFragment)(text =>
             {
                 text.AddContent(33, "Cancel");
+            }));
+            actions.CloseComponent();
+            actions.OpenComponent<MudButton>(34);
+            actions.AddAttribute(35, "Color", Color.Error);
+            actions.AddAttribute(36, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, DeleteServer));
+            actions.AddAttribute(37, "ChildContent", (RenderFragment)(text =>
+            {
+                text.AddContent(38, "Delete");
             }));
             actions.CloseComponent();
         }));
