@@ -10,6 +10,7 @@ namespace ObriTor.Models
         [Notify] private string _lastName;
         [Notify] private string _address;
         [Notify] private DateTime? _birthDate;
+        [Notify] private string _sex;
         [Notify] private string _birthPlace;
         [Notify] private string _contactNumber;
         [Notify] private string _email;
@@ -18,6 +19,7 @@ namespace ObriTor.Models
         public string LastName { get => _lastName; set => Set(ref _lastName, value); }
         public string Address { get => _address; set => Set(ref _address, value); }
         public DateTime? BirthDate { get => _birthDate; set => Set(ref _birthDate, value); }
+        public string Sex { get => _sex; set => Set(ref _sex, value); }
         public string BirthPlace { get => _birthPlace; set => Set(ref _birthPlace, value); }
         public string ContactNumber { get => _contactNumber; set => Set(ref _contactNumber, value); }
         public string Email { get => _email; set => Set(ref _email, value); }

@@ -11,6 +11,7 @@ namespace ObriTor.Models
         [Notify] private string _lastName;
         [Notify] private string _address;
         [Notify] private DateTime? _birthDate;
+        [Notify] private string _sex;
         [Notify] private string _contactNumber;
         [Notify] private Id _id;
         [Notify] private Id _document;
@@ -21,6 +22,7 @@ namespace ObriTor.Models
         public string LastName { get => _lastName; set => Set(ref _lastName, value); }
         public string Address { get => _address; set => Set(ref _address, value); }
         public DateTime? BirthDate { get => _birthDate; set => Set(ref _birthDate, value); }
+        public string Sex { get => _sex; set => Set(ref _sex, value); }
         public string ContactNumber { get => _contactNumber; set => Set(ref _contactNumber, value); }
         public Id Id { get => _id; set => Set(ref _id, value); }
         public Id Document { get => _document; set => Set(ref _document, value); }

@@ -250,9 +250,8 @@ beneficiary.BirthDate
 4
                                 );
                                 __builder8.AddAttribute(81, "ChildContent", (RenderFragment)((__builder9) => {
-                                    // The options are a fixed pair of strings. This select binds
-                                    // no Value or ValueChanged, so whatever is chosen is held by
-                                    // the component and not written to the beneficiary.
+                                    // The options are a fixed pair of strings. The chosen one is
+                                    // written to the beneficiary like the other fields.
                                     __builder9.OpenComponent<MudSelect<string>>(82);
                                     __builder9.AddAttribute(83, "Label", "Sex");
                                     __builder9.AddAttribute(84, "Variant", 
@@ -261,6 +260,14 @@ Variant.Outlined
                                     __builder9.AddAttribute(85, "AnchorOrigin", 
 Origin.BottomCenter
                                     );
+                                    __builder9.AddAttribute(117, "Value", 
+beneficiary.Sex
+                                    );
+                                    __builder9.AddAttribute(118, "ValueChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<string>(this, RuntimeHelpers.CreateInferredEventCallback(this, 
+__value => beneficiary.Sex = __value
+                                    , 
+beneficiary.Sex
+                                    )));
                                     // Each MudSelectItem's Value string is both what the list
                                     // shows and what the select holds once that option is picked.
                                     __builder9.AddAttribute(86, "ChildContent", (RenderFragment)((__builder10) => {

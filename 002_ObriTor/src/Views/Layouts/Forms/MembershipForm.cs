@@ -59,7 +59,7 @@ public class MembershipForm : MembershipApplication
                         }));
                         grid.CloseComponent();
 
-                        // As on the beneficiary cards, the chosen sex is held by the select only.
+                        // As on the beneficiary cards, the chosen sex is written to the member.
                         grid.OpenComponent<MudItem>(33);
                         grid.AddAttribute(34, "xs", 12);
                         grid.AddAttribute(35, "md", 4);
@@ -69,6 +69,8 @@ public class MembershipForm : MembershipApplication
                             item.AddAttribute(38, "Label", "Sex");
                             item.AddAttribute(39, "Variant", Variant.Outlined);
                             item.AddAttribute(40, "AnchorOrigin", Origin.BottomCenter);
+                            item.AddAttribute(48, "Value", member.Sex);
+                            item.AddAttribute(49, "ValueChanged", EventCallback.Factory.Create<string>(this, value => member.Sex = value));
                             item.AddAttribute(41, "ChildContent", (RenderFragment)(options =>
                             {
                                 options.OpenComponent<MudSelectItem<string>>(42);

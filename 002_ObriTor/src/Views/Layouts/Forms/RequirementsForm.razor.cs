@@ -21,6 +21,12 @@ namespace ObriTor.Views.Layouts.Forms;
 public class RequirementsForm : MembershipApplication
 {
     /// <summary>
+    /// The largest file read from an upload box. A phone photo of an ID runs to a few megabytes,
+    /// past OpenReadStream's default of 500 KB.
+    /// </summary>
+    private const long MaxFileSize = 10 * 1024 * 1024;
+
+    /// <summary>
     /// Each sequence number passed to the builder must stay fixed and unique within this method.
     /// Blazor's diffing matches frames across renders by these numbers, so renumbering or reusing
     /// one makes it rebuild or mismatch subtrees instead of updating them in place. A new frame
@@ -83,6 +89,7 @@ public class RequirementsForm : MembershipApplication
                             {
                                 __builder7.OpenComponent<MudFileUpload<IReadOnlyList<IBrowserFile>>>(34);
                                 __builder7.AddAttribute(35, "Hidden", false);
+                                __builder7.AddAttribute(286, "FilesChanged", EventCallback.Factory.Create<IReadOnlyList<IBrowserFile>>(this, async files => vm.Member.Id.FrontImageSource = await ReadSource(files)));
                                 __builder7.AddAttribute(36, "Class", "flex-1");
                                 // The file input is stretched over its whole item, made
                                 // transparent by the opacity:0 input style and placed at z-20. The
@@ -148,6 +155,7 @@ public class RequirementsForm : MembershipApplication
                             {
                                 __builder7.OpenComponent<MudFileUpload<IReadOnlyList<IBrowserFile>>>(65);
                                 __builder7.AddAttribute(66, "Hidden", false);
+                                __builder7.AddAttribute(287, "FilesChanged", EventCallback.Factory.Create<IReadOnlyList<IBrowserFile>>(this, async files => vm.Member.Id.BackImageSource = await ReadSource(files)));
                                 __builder7.AddAttribute(67, "Class", "flex-1");
                                 __builder7.AddAttribute(68, "InputClass", "absolute mud-width-full mud-height-full overflow-hidden z-20");
                                 __builder7.AddAttribute(69, "InputStyle", "opacity:0");
@@ -179,7 +187,7 @@ public class RequirementsForm : MembershipApplication
                                             __builder10.AddAttribute(88, "Typo", Typo.h6);
                                             __builder10.AddAttribute(89, "ChildContent", (RenderFragment)(__builder11 =>
                                             {
-                                                __builder11.AddContent(90, "Front");
+                                                __builder11.AddContent(90, "Back");
                                             }));
                                             __builder10.CloseComponent();
                                         }));
@@ -387,6 +395,7 @@ public class RequirementsForm : MembershipApplication
                                 {
                                     __builder8.OpenComponent<MudFileUpload<IReadOnlyList<IBrowserFile>>>(191);
                                     __builder8.AddAttribute(192, "Hidden", false);
+                                    __builder8.AddAttribute(288, "FilesChanged", EventCallback.Factory.Create<IReadOnlyList<IBrowserFile>>(this, async files => vm.Member.Document.DocumentSource = await ReadSource(files)));
                                     __builder8.AddAttribute(193, "Class", "flex-1");
                                     __builder8.AddAttribute(194, "InputClass", "absolute mud-width-full mud-height-full overflow-hidden z-20");
                                     __builder8.AddAttribute(195, "InputStyle", "opacity:0");
@@ -551,5 +560,15 @@ public class RequirementsForm : MembershipApplication
             __builder2.CloseComponent();
         }));
         __builder.CloseComponent();
+    }
+
+    /// <summary>
+    /// The picked file as a data URL, which the member keeps as that image or document's source.
+    /// </summary>
+    private static async Task<string> ReadSource(IReadOnlyList<IBrowserFile> files)
+    {
+        using var content = new MemoryStream();
+        await files[0].OpenReadStream(MaxFileSize).CopyToAsync(content);
+        return $"data:{files[0].ContentType};base64,{Convert.ToBase64String(content.ToArray())}";
     }
 }
