@@ -6,24 +6,24 @@ namespace ObriTor.Services.Repositories;
 
 public class MembersRepository : IRepository<Member>
 {
-    private List<Member> _Members;
+    private List<Member> _members;
 
     public MembersRepository()
     {
-        _Members = new List<Member>();
+        _members = new List<Member>();
     }
     public bool Add(Member item)
     {
-        _Members.Add(item);
-        return _Members.Contains(item);
+        _members.Add(item);
+        return _members.Contains(item);
     }
 
     public bool AddMultiple(ICollection<Member> item)
     {
-        _Members.AddRange(item);
-        foreach (var Member in item)
+        _members.AddRange(item);
+        foreach (var member in item)
         {
-            if (!_Members.Contains(Member))
+            if (!_members.Contains(member))
             {
                 return false;
             }
@@ -34,17 +34,17 @@ public class MembersRepository : IRepository<Member>
 
     public Member Get(Expression<Func<Member, bool>> filter)
     {
-        return _Members.FirstOrDefault(filter.Compile());
+        return _members.FirstOrDefault(filter.Compile());
     }
 
     public ICollection<Member> GetMultiple(Expression<Func<Member, bool>> filter)
     {
-        return _Members.Where(filter.Compile()).ToList();
+        return _members.Where(filter.Compile()).ToList();
     }
 
     public ICollection<Member> GetCollection()
     {
-        return _Members.ToList();
+        return _members.ToList();
     }
 
     public bool Update(Expression<Func<Member, bool>> filter, Expression<Func<Member, Member>> action)
@@ -54,7 +54,7 @@ public class MembersRepository : IRepository<Member>
 
     public bool Delete(Expression<Func<Member, bool>> filter)
     {
-        _Members.Remove(_Members.FirstOrDefault(filter.Compile()));
-        return _Members.FirstOrDefault(filter.Compile()) == null;
+        _members.Remove(_members.FirstOrDefault(filter.Compile()));
+        return _members.FirstOrDefault(filter.Compile()) == null;
     }
 }
